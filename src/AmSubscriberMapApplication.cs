@@ -1,0 +1,34 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.ComponentModel.DataAnnotations;
+
+namespace GALREVAN.APIGateway.Admin.Infrastructure.Context.AM
+{
+    [Table("am_SubscriberMapApplication")]
+    public partial class AmSubscriberMapApplication : BaseTableGw<AmSubscriberMapApplication>
+    {
+        /// <summary>
+        /// ApplicationId, SubscriberId and TokenId form ordered key columns 1 to 3.
+        /// </summary>
+        [Required]
+        [Column(Order = 1)]
+        [ForeignKey("am_application")]
+        public Guid ApplicationId { get; set; }
+
+        [Required]
+        [Column(Order = 2)]
+        [ForeignKey("am_Subscriber")]
+        public Guid SubscriberId { get; set; }
+        [Required]
+        [Column(Order = 3)]
+        [ForeignKey("am_Token")]
+        public Guid TokenId { get; set; }
+
+        /// <summary>
+        /// Navigation properties for the application, subscriber and token ends.
+        /// </summary>
+        public virtual AmApplication AmApplication { get; set; }
+        public virtual AmSubscriber AmSubscriber { get; set; }
+        public virtual AmToken AmToken { get; set; }
+    }
+}
