@@ -12,12 +12,12 @@ namespace GALREVAN.APIGateway.Admin.Infrastructure.Context.AM
         /// </summary>
         [Required]
         [Column(Order = 1)]
-        [ForeignKey("am_application")]
+        [ForeignKey("AmApplication")]
         public Guid ApplicationId { get; set; }
 
         [Required]
         [Column(Order = 2)]
-        [ForeignKey("am_Category")]
+        [ForeignKey("AmCategory")]
         public Guid CategoryId { get; set; }
 
         /// <summary>

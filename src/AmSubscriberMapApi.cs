@@ -13,16 +13,16 @@ namespace GALREVAN.APIGateway.Admin.Infrastructure.Context.AM
         /// </summary>
         [Required]
         [Column(Order = 1)]
-        [ForeignKey("am_api")]
+        [ForeignKey("AmApplication")]
         public Guid ApiId { get; set; }
 
         [Required]
         [Column(Order = 2)]
-        [ForeignKey("am_Subscriber")]
+        [ForeignKey("AmSubscriber")]
         public Guid SubscriberId { get; set; }
         [Required]
         [Column(Order = 3)]
-        [ForeignKey("am_Token")]
+        [ForeignKey("AmToken")]
         public Guid TokenId { get; set; }
 
         /// <summary>

@@ -12,16 +12,16 @@ namespace GALREVAN.APIGateway.Admin.Infrastructure.Context.AM
         /// </summary>
         [Required]
         [Column(Order = 1)]
-        [ForeignKey("am_application")]
+        [ForeignKey("AmApplication")]
         public Guid ApplicationId { get; set; }
 
         [Required]
         [Column(Order = 2)]
-        [ForeignKey("am_Subscriber")]
+        [ForeignKey("AmSubscriber")]
         public Guid SubscriberId { get; set; }
         [Required]
         [Column(Order = 3)]
-        [ForeignKey("am_Token")]
+        [ForeignKey("AmToken")]
         public Guid TokenId { get; set; }
 
         /// <summary>

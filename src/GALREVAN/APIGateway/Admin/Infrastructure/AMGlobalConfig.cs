@@ -63,7 +63,7 @@ namespace GALREVAN.APIGateway.Admin.Infrastructure
         public T InitCreate()
         {
             this.CreatedOnDate = DateTimeOffset.Now;
-            this.LastModifiedOnDate = DateTimeOffset.Now;
+            this.LastModifiedOnDate = this.CreatedOnDate;
             // The cast holds only when T is the class this method runs on, which the generic
             // constraint allows but does not force.
             return (T)this;
