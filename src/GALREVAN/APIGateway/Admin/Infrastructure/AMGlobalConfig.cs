@@ -1,4 +1,3 @@
-using GALREVAN.APIGateway.Admin.Infrastructure;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
@@ -12,7 +11,7 @@ namespace GALREVAN.APIGateway.Admin.Infrastructure
         /// Gateway-wide settings row; per-policy QOS values in AmPolicy sit alongside the QOS
         /// fields here.
         /// </summary>
-        public AmGlobalConfig() : base()
+        public AmGlobalConfig()
         {
         }
 
