@@ -22,7 +22,7 @@ namespace GALREVAN.APIGateway.Admin.Infrastructure.Context.AM
         /// Every API must belong to an application; the policy link below is optional.
         /// </summary>
         [Required]
-        [ForeignKey("am_Apllication")]
+        [ForeignKey("am_Application")]
         public Guid ApplicationId { get; set; }
         public virtual AmApplication Application { get; set; }
 
